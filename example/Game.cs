@@ -7,8 +7,7 @@ using UnityEngine.SceneManagement;
 
 public static class Game
 {
-    // Prefabs: made before any scene loads, so not live.
-    static GameObject ball = new(new Rigidbody(), new snowball()), snowman = new();
+    static GameObject ball = new(new Rigidbody(), new snowball()), snowman = new(new enemy());
     public static player Player;
 
     static Game()
@@ -28,6 +27,7 @@ public static class Game
             shoot = 1500, ammo = 10, Snowball = ball, Snowman = snowman, score = new Text(), Ammo = new Text(),
             finalScore = new Text(), aim = new Image(), endScreen = endScreen, restart = restart
         }) { tag = "Player" };
+        snowman.GetComponent<enemy>().playerObj = body;
         new GameObject { transform = { parent = body.transform, localPosition = new Vector3(0, 1.5f, 0) } };
     }
 

@@ -14,6 +14,7 @@ public class enemy : MonoBehaviour
     }
 
     private void OnDestroy(){
+        if(!gameObject.scene.isLoaded) return;
         player.points+=value;
         player.EnemySpawn();
     }

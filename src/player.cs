@@ -79,7 +79,7 @@ public class player : MonoBehaviour
         }
 
         // EndGame runs every frame once shots hits zero, reapplying the end screen each time.
-        if(shots == 0)
+        if(shots <= 0)
             EndGame();
     }
 

@@ -4,13 +4,17 @@ using System.Collections.Generic;
 
 namespace UnityEngine.SceneManagement;
 
+public record struct Scene(bool isLoaded);
+
 public static class SceneManager
 {
     public static Dictionary<string, Action> scenes = new();
 
     public static void LoadScene(string sceneName)
     {
-        Engine.live.Clear();
+        var unloaded = Engine.live;
+        Engine.live = new();
+        Engine.Send(unloaded, "OnDestroy");
         scenes[sceneName]();
     }
 }

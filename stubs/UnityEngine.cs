@@ -53,6 +53,7 @@ public class Object
 
     public static void Destroy(GameObject obj)
     {
+        Engine.Send(new[] { obj }, "OnDestroy");
         Engine.live.Remove(obj);
         obj.transform.children.ForEach(child => Destroy(child.gameObject));
     }
@@ -97,6 +98,7 @@ public class GameObject
         Engine.live.Add(this);
     }
 
+    public SceneManagement.Scene scene => new(Engine.live.Contains(this));
     public void SetActive(bool value) => activeSelf = value;
 
     public T GetComponent<T>() => components.OfType<T>().FirstOrDefault();
@@ -139,7 +141,7 @@ public static class Engine
 
     static T[] All<T>(IEnumerable<GameObject> objects) => objects.SelectMany(o => o.components.OfType<T>()).ToArray();
 
-    static void Send(IEnumerable<GameObject> objects, string message, params object[] args)
+    public static void Send(IEnumerable<GameObject> objects, string message, params object[] args)
     {
         foreach (var script in All<MonoBehaviour>(objects))
             script.GetType().GetMethod(message, BindingFlags.Instance | BindingFlags.NonPublic)?.Invoke(script, args);

@@ -3,7 +3,6 @@ using System.Linq;
 using UnityEngine;
 using Xunit;
 
-// One class: the scripts' state is static.
 public class GameTests
 {
     public GameTests()
