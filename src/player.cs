@@ -84,11 +84,11 @@ public class player : MonoBehaviour
     }
 
     public static void EnemySpawn(){
-        int queue = Random.Range(0,4);
+        int quadrant = Random.Range(0,4);
        
         // Each quadrant keeps the snowman 5 to 35 units from the origin on both axes.
         Vector3 SpawnLocation = new Vector3(Random.Range(5.0f,35.0f),0,Random.Range(5.0f,35.0f));
-        switch(queue){
+        switch(quadrant){
             case 0:
                 SpawnLocation = new Vector3(Random.Range(5.0f,35.0f),0,Random.Range(5.0f,35.0f));
                 break;
