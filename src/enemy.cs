@@ -10,7 +10,7 @@ public class enemy : MonoBehaviour
     {   
         // Score is the distance to the player at spawn, truncated to whole units: 12.7 units away
         // gives 12 points.
-        value = (int)Vector3.Distance(this.transform.position,playerObj.transform.position);
+        value = (int)Vector3.Distance(transform.position,playerObj.transform.position);
     }
 
     private void OnDestroy(){
